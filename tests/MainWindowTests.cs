@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -87,6 +88,24 @@ namespace SCCMHealthCheck.Tests
                     Ui.Type(Ui.Get<ButtonEdit>(form, "edtXMLPath"), "abc");
                     Assert.Equal("abc", Ui.Get<TextEdit>(form, "edtServer").EditValue);
                     Assert.Equal("", Ui.Get<ButtonEdit>(form, "edtXMLPath").EditValue);
+                }
+            });
+        }
+
+        [Fact]
+        public void XmlPathButtonFillsThePathFromTheFolderDialog()
+        {
+            Ui.Run(() =>
+            {
+                using (FMain form = Ui.Open("", "", Ui.Data))
+                {
+                    string checks = Path.Combine(Ui.Data, "checks");
+                    Ui.Get<FolderBrowserDialog>(form, "folderBrowserDialog1").SelectedPath = checks;
+                    ButtonEdit xmlPath = Ui.Get<ButtonEdit>(form, "edtXMLPath");
+                    Ui.Dialogs(() => xmlPath.Controls.OfType<Button>().Single().PerformClick(),
+                        dialog => Ui.Find<Button>(dialog, "OK").PerformClick());
+                    Assert.Equal(checks, xmlPath.EditValue);
+                    Assert.Equal(checks, Ui.Get<string>(form, "gXMLPath"));
                 }
             });
         }

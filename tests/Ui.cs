@@ -91,6 +91,18 @@ namespace SCCMHealthCheck.Tests
             RibbonItems(form).First(i => i.Text == caption).PerformClick();
         }
 
+        /// <summary>The control of that type and text inside the parent, at any depth.</summary>
+        public static T Find<T>(Control parent, string text) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                T found = child is T && child.Text == text ? (T)child : Find<T>(child, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         /// <summary>Runs the action; each window it opens is handed to answer, which must close it.</summary>
         public static void Dialogs(Action action, Action<Form> answer)
         {
