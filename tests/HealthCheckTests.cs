@@ -18,6 +18,7 @@ namespace SCCMHealthCheck.Tests
     {
         static readonly string ShippedChecks = Path.GetFullPath(Path.Combine(Ui.Output, "..", "..", "..", "..", "src", "Checks"));
         static readonly string Checks = Path.Combine(Ui.Data, "checks");
+        static readonly string Jan5 = new DateTimeOffset(2024, 1, 5, 12, 30, 0, TimeSpan.FromHours(1)).LocalDateTime.ToLongDateString();
 
         static FMain Open(string server, string login, string password, string xmlPath)
         {
@@ -48,9 +49,8 @@ namespace SCCMHealthCheck.Tests
                     Assert.Equal("Server Information", result.Text);
                     List<XtraTabPage> tabs = Ui.SubTabs(result);
 
-                    string boot = new DateTimeOffset(2024, 1, 5, 12, 30, 0, TimeSpan.FromHours(1)).LocalDateTime.ToLongDateString();
                     Assert.Equal(new[] { "Operating System=Microsoft Windows Server 2008 R2 Standard", "Service Pack=Service Pack 1",
-                        "Last Boot=" + boot, "Server Name=LABSCCM01", "Domain=lab.local", "Memory=8 GB" }, Ui.List(tabs[0]));
+                        "Last Boot=" + Jan5, "Server Name=LABSCCM01", "Domain=lab.local", "Memory=8 GB" }, Ui.List(tabs[0]));
 
                     Assert.Equal("Site Systems", tabs[1].Text);
                     Assert.Equal(new[] { "LABSCCM01.lab.local|SMS Site Server", "LABSQL01.lab.local|SMS SQL Server", "LABSCCM01.lab.local|SMS Management Point" },
@@ -88,7 +88,7 @@ namespace SCCMHealthCheck.Tests
             Ui.Run(() => Assert.Equal("File '" + Ui.Data + @"\HealthCheck.xml' does not exist", Message("localhost", "", "", Ui.Data)));
         }
 
-        /// <summary>Runs the tests' own check set on lab and returns the sub-tabs of its result tab.</summary>
+        /// <summary>Runs the tests' own check set on lab and hands the window and the sub-tabs of its result tab to check.</summary>
         static void Rules(Action<FMain, List<XtraTabPage>> check)
         {
             Ui.Run(() =>
@@ -106,8 +106,7 @@ namespace SCCMHealthCheck.Tests
         {
             Rules((form, tabs) =>
             {
-                string installed = new DateTimeOffset(2024, 1, 5, 12, 30, 0, TimeSpan.FromHours(1)).LocalDateTime.ToLongDateString();
-                Assert.Equal(new[] { "1=2", "2=2", "3=" + installed, "4=4 MB",
+                Assert.Equal(new[] { "1=2", "2=2", "3=" + Jan5, "4=4 MB",
                     "5 string=Certificate criteria: subject contains string LAB",
                     "5 attributes=Certificate criteria: subject or alt includes attributes 1.3.6",
                     "5 purpose=Certificate criteria: Check only certificate purpose",

@@ -14,12 +14,6 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : System.EventArgs
     {
-        public ItemClickEventArgs(BarItem item)
-        {
-            Item = item;
-        }
-
-        public BarItem Item { get; private set; }
     }
 
     public class BarItem
@@ -34,10 +28,10 @@ namespace DevExpress.XtraBars
         public event ItemClickEventHandler ItemClick;
 
         /// <summary>Raises ItemClick, as a click on any link of the item does.</summary>
-        public void PerformClick()
+        internal void PerformClick()
         {
             if (ItemClick != null)
-                ItemClick(this, new ItemClickEventArgs(this));
+                ItemClick(this, new ItemClickEventArgs());
         }
     }
 

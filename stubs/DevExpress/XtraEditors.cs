@@ -71,12 +71,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button)
-        {
-            Button = button;
-        }
-
-        public EditorButton Button { get; private set; }
     }
 }
 
@@ -123,12 +117,11 @@ namespace DevExpress.XtraEditors
             base.OnCreateControl();
             foreach (EditorButton editorButton in Properties.Buttons)
             {
-                EditorButton pressed = editorButton;
                 Button button = new Button { Text = "...", Dock = DockStyle.Right, Width = 24, Cursor = Cursors.Default };
                 button.Click += delegate
                 {
                     if (ButtonClick != null)
-                        ButtonClick(this, new ButtonPressedEventArgs(pressed));
+                        ButtonClick(this, new ButtonPressedEventArgs());
                 };
                 Controls.Add(button);
             }
