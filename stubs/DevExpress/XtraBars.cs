@@ -177,7 +177,6 @@ namespace DevExpress.XtraBars.Ribbon
         /// <summary>Builds the strip once the designer has set the menu, pages and links.</summary>
         public void EndInit()
         {
-            base.Items.Clear();
             if (ApplicationButtonDropDownControl != null)
             {
                 ToolStripDropDownButton menu = new ToolStripDropDownButton(ApplicationButtonText ?? "File");
