@@ -214,6 +214,7 @@ namespace SCCMHealthCheck
                 // The site code must be known before HealthCheck runs, because every site query
                 // replaces @@SITECODE@@ with it. If several rows come back the last one wins; if
                 // none come back, the value from an earlier run stays.
+                _wmiutil = new WMIUtil();
                 _wmiutil.CreateScope("sms", _server, _username, _password);
                 ManagementObjectSearcher searcher = _wmiutil.WMIQuery("sms", "select SiteCode from SMS_ProviderLocation");                
                 

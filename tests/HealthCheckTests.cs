@@ -88,6 +88,25 @@ namespace SCCMHealthCheck.Tests
             Ui.Run(() => Assert.Equal("File '" + Ui.Data + @"\HealthCheck.xml' does not exist", Message("localhost", "", "", Ui.Data)));
         }
 
+        [Fact]
+        public void SecondServerInTheSameWindowGetsItsOwnSiteAndData()
+        {
+            Ui.Run(() =>
+            {
+                using (FMain form = Open("localhost", "", "", Checks))
+                {
+                    Ui.HealthCheck(form);
+                    Ui.Get<TextEdit>(form, "edtServer").EditValue = "lab";
+                    Ui.Get<TextEdit>(form, "edtLogin").EditValue = @"LAB\admin";
+                    Ui.Get<TextEdit>(form, "edtPassword").EditValue = "secret";
+                    Assert.Empty(Ui.HealthCheck(form));
+                    List<XtraTabPage> tabs = Ui.SubTabs(Ui.Tabs(form).TabPages[1]);
+                    Assert.Equal(new[] { "Formats", "Shapes", "Shapes grid", "Mixed" }, tabs.Select(t => t.Text));
+                    Assert.Contains("branding=LAB", Ui.List(tabs[0]));
+                }
+            });
+        }
+
         /// <summary>Runs the tests' own check set on lab and hands the window and the sub-tabs of its result tab to check.</summary>
         static void Rules(Action<FMain, List<XtraTabPage>> check)
         {
