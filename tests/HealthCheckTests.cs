@@ -16,7 +16,6 @@ namespace SCCMHealthCheck.Tests
     /// </summary>
     public class HealthCheckTests
     {
-        static readonly string ShippedChecks = Path.GetFullPath(Path.Combine(Ui.Output, "..", "..", "..", "..", "src", "Checks"));
         static readonly string Checks = Path.Combine(Ui.Data, "checks");
         static readonly string Jan5 = new DateTimeOffset(2024, 1, 5, 12, 30, 0, TimeSpan.FromHours(1)).LocalDateTime.ToLongDateString();
 
@@ -42,7 +41,7 @@ namespace SCCMHealthCheck.Tests
         {
             Ui.Run(() =>
             {
-                using (FMain form = Open("localhost", "", "", ShippedChecks))
+                using (FMain form = Open("localhost", "", "", Ui.ShippedChecks))
                 {
                     Assert.Empty(Ui.HealthCheck(form));
                     XtraTabPage result = Ui.Tabs(form).TabPages[1];

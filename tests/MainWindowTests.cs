@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using Xunit;
 
 namespace SCCMHealthCheck.Tests
@@ -115,11 +116,17 @@ namespace SCCMHealthCheck.Tests
         {
             Ui.Run(() =>
             {
-                using (FMain form = Ui.Open("", "", ""))
+                using (FMain form = Ui.Open("localhost", "", Ui.ShippedChecks))
                 {
-                    Ui.Tabs(form).TabPages.Add();
-                    Ui.Tabs(form).TabPages.Add();
+                    Assert.Empty(Ui.HealthCheck(form));
+                    XtraTabPage result = Ui.Tabs(form).TabPages[1];
+                    Ui.Tabs(form).SelectedTabPage = result;
+                    result.Controls.OfType<XtraTabControl>().Single().SelectedTabPageIndex = 1;
+                    Application.DoEvents();
                     Ui.Click(form, "&New Health Check");
+                    form.Refresh();
+                    Application.DoEvents();
+                    Assert.True(form.Visible);
                     Assert.Equal(1, Ui.Tabs(form).TabPages.Count);
                     Assert.Equal("Options", Ui.Tabs(form).TabPages[0].Text);
                 }

@@ -22,6 +22,7 @@ namespace SCCMHealthCheck.Tests
         public const string SettingsKey = @"Software\galteRix\SCCMHealthCheck";
         public static readonly string Output = Path.GetDirectoryName(new Uri(typeof(Ui).Assembly.CodeBase).LocalPath);
         public static readonly string Data = Path.Combine(Output, "data");
+        public static readonly string ShippedChecks = Path.GetFullPath(Path.Combine(Output, "..", "..", "..", "..", "src", "Checks"));
 
         public static void Run(Action test)
         {

@@ -13,6 +13,8 @@ namespace DevExpress.XtraGrid
         {
             AutoGenerateColumns = false;
             AllowUserToAddRows = false;
+            // The suite's view fits its columns to the view's width by default.
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
         }
 
         public GridView MainView { get; set; }
@@ -66,9 +68,17 @@ namespace DevExpress.XtraGrid.Columns
             set { HeaderText = value; }
         }
 
+        /// <summary>
+        /// The fitted width becomes the column's least width and its share of the view's width,
+        /// as the suite stretches fitted columns to the view. Mono fits only a column that
+        /// doesn't fill, so the column stops filling while it is fitted.
+        /// </summary>
         public void BestFit()
         {
+            AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             DataGridView.AutoResizeColumn(Index);
+            FillWeight = MinimumWidth = Width;
+            AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
         }
 
         public class OptionsColumnSettings
@@ -160,7 +170,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void BestFitColumns()
         {
-            grid.AutoResizeColumns();
+            for (int i = 0; i < Columns.Count; i++)
+                Columns[i].BestFit();
         }
 
         public class OptionsBehaviorSettings

@@ -13,10 +13,12 @@ namespace DevExpress.XtraTab
 
     public class XtraTabPageCollection
     {
+        readonly TabControl owner;
         readonly TabControl.TabPageCollection pages;
 
-        internal XtraTabPageCollection(TabControl.TabPageCollection pages)
+        internal XtraTabPageCollection(TabControl owner, TabControl.TabPageCollection pages)
         {
+            this.owner = owner;
             this.pages = pages;
         }
 
@@ -45,6 +47,11 @@ namespace DevExpress.XtraTab
 
         public void Remove(XtraTabPage page)
         {
+            // Mono's TabControl keeps a removed selected page's index selected until the page is
+            // gone, and a focus change or paint in between reads past its last page. The suite
+            // takes the removal of the selected page, so a neighbouring page is selected first.
+            if (owner.SelectedTab == page && pages.Count > 1)
+                owner.SelectedIndex = pages.IndexOf(page) > 0 ? pages.IndexOf(page) - 1 : 1;
             pages.Remove(page);
         }
     }
@@ -53,7 +60,7 @@ namespace DevExpress.XtraTab
     {
         public XtraTabControl()
         {
-            TabPages = new XtraTabPageCollection(base.TabPages);
+            TabPages = new XtraTabPageCollection(this, base.TabPages);
         }
 
         public new XtraTabPageCollection TabPages { get; private set; }
