@@ -16,10 +16,10 @@ namespace DevExpress.XtraTab
         readonly TabControl owner;
         readonly TabControl.TabPageCollection pages;
 
-        internal XtraTabPageCollection(TabControl owner, TabControl.TabPageCollection pages)
+        internal XtraTabPageCollection(TabControl owner)
         {
             this.owner = owner;
-            this.pages = pages;
+            pages = owner.TabPages;
         }
 
         public int Count
@@ -50,8 +50,9 @@ namespace DevExpress.XtraTab
             // Mono's TabControl keeps a removed selected page's index selected until the page is
             // gone, and a focus change or paint in between reads past its last page. The suite
             // takes the removal of the selected page, so a neighbouring page is selected first.
+            int index = pages.IndexOf(page);
             if (owner.SelectedTab == page && pages.Count > 1)
-                owner.SelectedIndex = pages.IndexOf(page) > 0 ? pages.IndexOf(page) - 1 : 1;
+                owner.SelectedIndex = index > 0 ? index - 1 : 1;
             pages.Remove(page);
         }
     }
@@ -60,7 +61,7 @@ namespace DevExpress.XtraTab
     {
         public XtraTabControl()
         {
-            TabPages = new XtraTabPageCollection(this, base.TabPages);
+            TabPages = new XtraTabPageCollection(this);
         }
 
         public new XtraTabPageCollection TabPages { get; private set; }
