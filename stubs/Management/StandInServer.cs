@@ -6,6 +6,7 @@
 //   <namespace path="root\cimv2">
 //     <instance class="Win32_OperatingSystem">
 //       <property name="Caption">text</property>
+//       <property name="CSDVersion"/>                    no value (null)
 //       <property name="Names"><value>a</value><value>b</value></property>
 //       <property name="Props"><object class="SMS_EmbeddedProperty">properties</object></property>
 //     </instance>
@@ -100,7 +101,7 @@ namespace System.Management
                 else if (property.Elements("value").Any())
                     value = property.Elements("value").Select(v => v.Value).ToArray();
                 else
-                    value = property.Value;
+                    value = property.IsEmpty ? null : property.Value;
                 properties.Add(new PropertyData((string)property.Attribute("name"), value));
             }
             return new ManagementObject((string)instance.Attribute("class"), properties);
