@@ -280,7 +280,7 @@ namespace SCCMHealthCheck
 						    case "63" :
 							    return "native mode, CRL checking";
 						    case "95" :
-							    return "ative mode, HTTP fallback";
+							    return "native mode, HTTP fallback";
 						    case "127" :
 							    return "native mode, CRL checking, HTTP fallback";
 						    default :

@@ -399,7 +399,7 @@ namespace SCCMHealthCheck
                                 continue;
 
                             DataRow _newrow = myTable.NewRow();
-                            _newrow["value"] = PopulateValue(_p.Name, _p.Value.ToString(), _dr["value"].ToString(), _dr["format"].ToString());
+                            _newrow["value"] = PopulateValue(_p.Name, Convert.ToString(_p.Value), _dr["value"].ToString(), _dr["format"].ToString());
                             _newrow["name"] = _dr["description"].ToString().Trim();
                             myTable.Rows.Add(_newrow);
                             break;
@@ -455,6 +455,9 @@ namespace SCCMHealthCheck
                         case "regmultistringlists":
                             foreach (DataRow _dr in _rowFields)
                             {
+                                if (_dr["queryID"].ToString() != _sql["id"].ToString())
+                                    continue;
+
                                 if (_record.RegMultiStringLists.ContainsKey(_dr["name"].ToString()))
                                 {
                                     DataRow _newrow = myTable.NewRow();
@@ -501,7 +504,7 @@ namespace SCCMHealthCheck
                                         string _name = _dr["name"].ToString().Trim();
                                         _newrow["name"] = _dr["Description"].ToString().Trim();
 
-                                        foreach (KeyValuePair<string, IResultObject> value in _record.EmbeddedPropertyLists)
+                                        foreach (KeyValuePair<string, IResultObject> value in _record.EmbeddedPropertyLists.Where(l => l.Key == _dr["name"].ToString()))
                                         {
                                             if (!string.IsNullOrEmpty(_newrow["value"].ToString()))
                                                 _newrow["value"] += ", ";
@@ -722,8 +725,10 @@ namespace SCCMHealthCheck
                                     foreach (DataRow _rowField in _rowsFields)
                                     {
                                         // One string column per field, named by the trimmed field
-                                        // name and captioned with its description. A repeated name
-                                        // makes Columns.Add throw DuplicateNameException.
+                                        // name and captioned with its description. A name that an
+                                        // earlier query or field group added keeps its column.
+                                        if (dataSQL.Tables[_name].Columns.Contains(_rowField["name"].ToString().Trim()))
+                                            continue;
                                         DataColumn _dataTeste = dataSQL.Tables[_name].Columns.Add(_rowField["name"].ToString().Trim(), typeof(string));
                                         _dataTeste.Caption = _rowField["Description"].ToString();                                        
                                         
@@ -787,7 +792,7 @@ namespace SCCMHealthCheck
                                                         {
                                                             string _fieldName = _dr["name"].ToString().Trim();
 
-                                                            foreach (KeyValuePair<string, IResultObject> value in _record.EmbeddedPropertyLists)
+                                                            foreach (KeyValuePair<string, IResultObject> value in _record.EmbeddedPropertyLists.Where(l => l.Key == _dr["name"].ToString()))
                                                             {
                                                                 if (!string.IsNullOrEmpty(_newrow[_fieldName].ToString()))
                                                                     _newrow[_fieldName] += ", ";
@@ -1025,7 +1030,7 @@ namespace SCCMHealthCheck
                                     continue;
 
                                 DataRow _newrow = myDataSet.Tables[_name].NewRow();
-                                _newrow["value"] = PopulateValue(_p.Name, _p.Value.ToString(), _dr["value"].ToString(), _dr["format"].ToString());
+                                _newrow["value"] = PopulateValue(_p.Name, Convert.ToString(_p.Value), _dr["value"].ToString(), _dr["format"].ToString());
                                 _newrow["name"] = _dr["description"].ToString().Trim();
                                 myDataSet.Tables[_name].Rows.Add(_newrow);
                                 break;

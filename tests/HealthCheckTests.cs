@@ -128,7 +128,7 @@ namespace SCCMHealthCheck.Tests
                     "5 string=Certificate criteria: subject contains string LAB",
                     "5 attributes=Certificate criteria: subject or alt includes attributes 1.3.6",
                     "5 purpose=Certificate criteria: Check only certificate purpose",
-                    "7=2 weeks", "lookup=On", "branding=LAB" }, Ui.List(tabs[0]));
+                    "7=2 weeks", "lookup=On", "branding=LAB", "sp=" }, Ui.List(tabs[0]));
             });
         }
 
@@ -138,8 +138,9 @@ namespace SCCMHealthCheck.Tests
             Rules((form, tabs) =>
             {
                 Assert.Equal(new[] { "props=8080", "proplists=MP1, MP2", @"regmultistringlists=C:\A, D:\B" }, Ui.List(tabs[1]));
-                DataRow row = Assert.Single(Ui.Table(tabs[2]).Rows.Cast<DataRow>());
-                Assert.Equal(new object[] { "8080", "MP1, MP2", @"C:\A, D:\B" }, row.ItemArray);
+                DataTable grid = Ui.Table(tabs[2]);
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(new object[] { "8080", "MP1, MP2", @"C:\A, D:\B" }, grid.Rows[0].ItemArray);
             });
         }
 

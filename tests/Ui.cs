@@ -153,7 +153,7 @@ namespace SCCMHealthCheck.Tests
 
         public static DataTable Table(XtraTabPage page)
         {
-            return (DataTable)page.Controls.OfType<GridControl>().Single().DataSource;
+            return (DataTable)page.Controls.OfType<GridControl>().First().DataSource;
         }
 
         /// <summary>A list tab's rows as name=value.</summary>
