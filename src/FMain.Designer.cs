@@ -25,7 +25,7 @@ namespace SCCMHealthCheck
             this.imageCollection2 = new DevExpress.Utils.ImageCollection(this.components);
             this.btnHealthCheck = new DevExpress.XtraBars.BarButtonItem();
             this.btnNew = new DevExpress.XtraBars.BarButtonItem();
-            this.barButtonItem1 = new DevExpress.XtraBars.BarButtonItem();
+            this.btnAbout = new DevExpress.XtraBars.BarButtonItem();
             this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);
             this.rbpHome = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
@@ -91,13 +91,13 @@ namespace SCCMHealthCheck
             this.btnHealthCheck,
             this.btnNew,
             this.btnHelp,
-            this.barButtonItem1});
+            this.btnAbout});
             this.ribbon.LargeImages = this.imageCollection1;
             this.ribbon.Location = new System.Drawing.Point(0, 0);
             this.ribbon.MaxItemId = 19;
             this.ribbon.Name = "ribbon";
             this.ribbon.PageHeaderItemLinks.Add(this.btnHelp);
-            this.ribbon.PageHeaderItemLinks.Add(this.barButtonItem1);
+            this.ribbon.PageHeaderItemLinks.Add(this.btnAbout);
             this.ribbon.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.rbpHome});
             this.ribbon.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
@@ -129,7 +129,7 @@ namespace SCCMHealthCheck
             this.btnExit.ImageIndex = 22;
             this.btnExit.LargeImageIndex = 1;
             this.btnExit.Name = "btnExit";
-            this.btnExit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            this.btnExit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnExit_ItemClick);
             // 
             // btnHelp
             // 
@@ -166,12 +166,12 @@ namespace SCCMHealthCheck
             this.btnNew.Name = "btnNew";
             this.btnNew.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnNew_ItemClick);
             // 
-            // barButtonItem1
+            // btnAbout
             // 
-            this.barButtonItem1.Caption = "barButtonItem1";
-            this.barButtonItem1.Id = 18;
-            this.barButtonItem1.Name = "barButtonItem1";
-            this.barButtonItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick_1);
+            this.btnAbout.Caption = "barButtonItem1";
+            this.btnAbout.Id = 18;
+            this.btnAbout.Name = "btnAbout";
+            this.btnAbout.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAbout_ItemClick);
             // 
             // imageCollection1
             // 
@@ -466,6 +466,6 @@ namespace SCCMHealthCheck
         private DevExpress.XtraEditors.ButtonEdit edtWordTemplate;
         private DevExpress.XtraEditors.LabelControl labelControl4;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
+        private DevExpress.XtraBars.BarButtonItem btnAbout;
     }
 }

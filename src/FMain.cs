@@ -61,9 +61,9 @@ namespace SCCMHealthCheck
         }
 
         /// <summary>
-        /// Cancel button clicked
+        /// Exit button clicked
         /// </summary>
-        private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
+        private void btnExit_ItemClick(object sender, ItemClickEventArgs e)
         {
             // Marks a close through the Exit button. FMain_FormClosing passes _Close on as the
             // process exit code.
@@ -1374,7 +1374,7 @@ namespace SCCMHealthCheck
             }
         }
 
-        private void barButtonItem1_ItemClick_1(object sender, ItemClickEventArgs e)
+        private void btnAbout_ItemClick(object sender, ItemClickEventArgs e)
         {
             using (FAbout frmAbout = new FAbout())
                 frmAbout.ShowDialog();
