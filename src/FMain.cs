@@ -384,8 +384,6 @@ namespace SCCMHealthCheck
             _wmiutil.CreateScope("root", _server, _username, _password);
             ManagementObjectSearcher _searcher = _wmiutil.WMIQuery("root", _sql["query"].ToString());
 
-            ManagementObject _test = _searcher.Get().OfType<ManagementObject>().FirstOrDefault();
-
             foreach (ManagementObject queryObj in _searcher.Get())
             {
                 foreach (PropertyData _p in queryObj.Properties)
@@ -729,8 +727,8 @@ namespace SCCMHealthCheck
                                         // earlier query or field group added keeps its column.
                                         if (dataSQL.Tables[_name].Columns.Contains(_rowField["name"].ToString().Trim()))
                                             continue;
-                                        DataColumn _dataTeste = dataSQL.Tables[_name].Columns.Add(_rowField["name"].ToString().Trim(), typeof(string));
-                                        _dataTeste.Caption = _rowField["Description"].ToString();                                        
+                                        DataColumn _column = dataSQL.Tables[_name].Columns.Add(_rowField["name"].ToString().Trim(), typeof(string));
+                                        _column.Caption = _rowField["Description"].ToString();                                        
                                         
                                     }                                    
 
@@ -901,7 +899,7 @@ namespace SCCMHealthCheck
             if (String.IsNullOrEmpty(_QueryData))
             {                
                 _temp = _WMIData;
-                switch (_format.ToString())
+                switch (_format)
                 {
                     // Integer division truncates before Math.Abs, so 125 seconds gives "2" and
                     // -125 also gives "2". Non-numeric text or values outside Int32 make
@@ -1013,8 +1011,6 @@ namespace SCCMHealthCheck
             _wmiutil.CreateScope("root", _server, _username, _password);
             ManagementObjectSearcher _searcher = _wmiutil.WMIQuery("root", _sql);
 
-            ManagementObject _test = _searcher.Get().OfType<ManagementObject>().FirstOrDefault();
-
             foreach (ManagementObject queryObj in _searcher.Get())
             {
                 foreach (PropertyData _p in queryObj.Properties)
@@ -1097,10 +1093,10 @@ namespace SCCMHealthCheck
                                 if (_record.EmbeddedProperties.ContainsKey(_dr["name"].ToString()))
                                 {
                                     DataRow _newrow = myDataSet.Tables[_name].NewRow();
-                                    string aN = _dr["name"].ToString().Trim();
+                                    string _fieldName = _dr["name"].ToString().Trim();
                                     _newrow["name"] = _dr["Description"].ToString().Trim();
-                                    _newrow["value"] = PopulateValue(aN,
-                                        _record.EmbeddedProperties[aN][_dr["props"].ToString()].StringValue,
+                                    _newrow["value"] = PopulateValue(_fieldName,
+                                        _record.EmbeddedProperties[_fieldName][_dr["props"].ToString()].StringValue,
                                         _dr["value"].ToString(),
                                         _dr["format"].ToString());
                                     myDataSet.Tables[_name].Rows.Add(_newrow);
